@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class LevelCompleteForBlasting : MonoBehaviour {
-	public ParticleCollisionHandler OnParticleCollisionScript;
+	public Patrolling OnParticleCollisionScript;
 
 	public GUITexture levelCompleteTexture;
 	public GUITexture levelInCompleteTexture;	

@@ -56,9 +56,9 @@ public class SmoothFollow : MonoBehaviour
 		currentHeight = Mathf.Lerp( currentHeight, wantedHeight, heightDamping * Time.deltaTime );
 		currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
 		transform.position = target.position;
-		// Moves along the rotated back axis by distance; height is then replaced separately so it
-		// damps on its own.
-		transform.position -= currentRotation * Vector3.back * distance;
+		// Moves back from the target along the rotated forward axis by distance; height is then
+		// replaced separately so it damps on its own.
+		transform.position -= currentRotation * Vector3.forward * distance;
 		Vector3 position = transform.position;
 		position.y = currentHeight;
 		transform.position = position;
