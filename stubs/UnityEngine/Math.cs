@@ -74,8 +74,8 @@ namespace UnityEngine
 		{
 			get
 			{
-				Vector3 f = this * Vector3.forward, r = this * new Vector3(1, 0, 0), u = this * new Vector3(0, 1, 0);
-				return new Vector3(Degrees(MathF.Asin(Math.Clamp(-f.y, -1, 1))), Degrees(MathF.Atan2(f.x, f.z)), Degrees(MathF.Atan2(r.y, u.y)));
+				Vector3 r = this * new Vector3(1, 0, 0), u = this * new Vector3(0, 1, 0);
+				return Angles(this * Vector3.forward, Degrees(MathF.Atan2(r.y, u.y)));
 			}
 		}
 
@@ -86,12 +86,14 @@ namespace UnityEngine
 			return degrees == 0 ? 0 : degrees;
 		}
 
-		/// <summary>Faces the direction with the world's up kept up.</summary>
-		public static Quaternion LookRotation(Vector3 forward)
+		/// <summary>The pitch and yaw that turn the forward axis to the unit vector f, with the given roll.</summary>
+		static Vector3 Angles(Vector3 f, float roll)
 		{
-			Vector3 f = forward.normalized;
-			return Euler(Degrees(MathF.Asin(Math.Clamp(-f.y, -1, 1))), Degrees(MathF.Atan2(f.x, f.z)), 0);
+			return new Vector3(Degrees(MathF.Asin(Math.Clamp(-f.y, -1, 1))), Degrees(MathF.Atan2(f.x, f.z)), roll);
 		}
+
+		/// <summary>Faces the direction with the world's up kept up.</summary>
+		public static Quaternion LookRotation(Vector3 forward) { return Euler(Angles(forward.normalized, 0)); }
 
 		public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
 		{
