@@ -86,13 +86,17 @@ public class RuleTests : GameTest
 	{
 		Play();
 		scene.Get<GUITexture>("Next").enabled = true;
-		scene.Get<movingCar>("Car2").RightCarBlasted = true;
+		movingCar car = scene.Get<movingCar>("Car2");
+		car.RightCarBlasted = true;
 		Then("enter Car2");
 		Assert.Equal(0, Count("Failed shown: Failed"));
-		Then("enter Truck", "wait 2");
-		InOrder("Failed shown: Failed", "Truck stopped", "Reason shown: \"Target Escaped\"", "sound: sound2", "Home shown: Home", "Retry shown: Retry", "Next hidden");
+		car.RightCarBlasted = false;
+		Then("enter Car2", "wait 2");
+		InOrder("Failed shown: Failed", "Car2 stopped", "Reason shown: \"Target Escaped\"", "sound: sound2", "Home shown: Home", "Retry shown: Retry", "Next hidden");
 		Assert.Equal(410 * 1.5f, scene.Get<GUITexture>("Retry").pixelInset.x);
 		Assert.Equal(0, Count("Restart shown: Restart"));
+		Then("enter Truck");
+		InOrder("Retry shown: Retry", "Truck stopped");
 	}
 
 	[Fact]
