@@ -9,8 +9,7 @@ using UnityEngine;
 public class Scene
 {
 	public readonly Dictionary<string, GameObject> objects = new Dictionary<string, GameObject>();
-	readonly GameObject probe, bullets;
-	readonly Transform bulletPrefab;
+	readonly GameObject probe;
 
 	public GameObject this[string name] { get { return objects[name]; } }
 
@@ -265,13 +264,11 @@ public class Scene
 		truck.ReasonForKilledGUIText = reason;
 		truck.HomeNextButtonsEnabling = buttons;
 
-		// What enters the triggers: the player's view, tagged ChangeFOV, and the bullets.
+		// What enters the triggers: the player's view, tagged ChangeFOV; bullets take BulletPrefab's tag.
 		probe = new GameObject("Player");
 		probe.tag = "ChangeFOV";
 		probe.AddComponent<Collider>();
 		probe.SetActive(false);
-		bullets = objects["Bullets"];
-		bulletPrefab = buttons.bulletPrefab;
 		Engine.StartPending();
 	}
 
@@ -290,11 +287,11 @@ public class Scene
 		else if (command == "tap") Tap(objects[name]);
 		else if (command == "enter") Engine.Send(objects[name], "OnTriggerEnter", probe.collider);
 		else if (command == "exit") Engine.Send(objects[name], "OnTriggerExit", probe.collider);
-		else if (objects[name].tag == "PersonsKill") Engine.Send(bullets, "OnParticleCollision", objects[name]);
+		else if (objects[name].tag == "PersonsKill") Engine.Send(objects["Bullets"], "OnParticleCollision", objects[name]);
 		else
 		{
 			GameObject bullet = new GameObject("Bullet");
-			bullet.tag = bulletPrefab.tag;
+			bullet.tag = objects["BulletPrefab"].tag;
 			bullet.transform.position = objects[name].transform.position;
 			Engine.Send(objects[name], "OnTriggerEnter", bullet.AddComponent<Collider>());
 		}
