@@ -20,8 +20,7 @@ public class TimeScaleCubeShoot : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerExit( Collider hit  )
 	{
-		bool www = true;
-		if( hit.gameObject.tag == "ChangeFOV" && Aim.enabled == www )
+		if( hit.gameObject.tag == "ChangeFOV" && Aim.enabled )
 		{
 			ComeOutTutorial.enabled = true;
 			if( BulletShooting.bulletShootAlert )
