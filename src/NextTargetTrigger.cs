@@ -15,7 +15,7 @@ public class NextTargetTrigger : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter( Collider hit  )
 	{
-		if( hit.gameObject.tag == "ChangeFOV" && TargetedPerson < System.Linq.Enumerable.Count(PersonTargets) )
+		if( hit.gameObject.tag == "ChangeFOV" && TargetedPerson < PersonTargets.Length )
 		{
 			SmoothLookAtTargetScript.target = PersonTargets[TargetedPerson];
 			SmoothLookAtScript.target = PersonTargets[TargetedPerson];

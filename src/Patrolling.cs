@@ -26,7 +26,7 @@ public class Patrolling : MonoBehaviour
 		{
 			hit.gameObject.animation.Stop();
 			AudioController.audioControlling.ControllingAudio(1);
-			for( int i = 0; i < System.Linq.Enumerable.Count(RagdollActivate); i++ )
+			for( int i = 0; i < RagdollActivate.Length; i++ )
 			{
 				if( hit.gameObject.name == RagdollActivate[i].gameObject.tag )
 				{
@@ -45,7 +45,7 @@ public class Patrolling : MonoBehaviour
 	{
 		yield return new WaitForSeconds(givingTime);
 		print("starting");
-		for( int i = 0; i < System.Linq.Enumerable.Count(RagdollActivate); i++ )
+		for( int i = 0; i < RagdollActivate.Length; i++ )
 		{
 			if( RagdollActivate[i].gameObject.activeInHierarchy )
 			{
