@@ -14,7 +14,6 @@ namespace UnityEngine
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
-		public static Vector3 back { get { return new Vector3(0, 0, -1); } }
 		public static Vector3 left { get { return new Vector3(-1, 0, 0); } }
 
 		public Vector3 normalized { get { return this * (1 / MathF.Sqrt(Dot(this, this))); } }
